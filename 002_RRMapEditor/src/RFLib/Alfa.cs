@@ -1,0 +1,103 @@
+namespace RFLib
+{
+    using System;
+    using System.IO;
+    using System.IO.Compression;
+    using System.Security.Cryptography;
+    using System.Text;
+
+    public class Alfa
+    {
+        private StringReader stringBuffer;
+        public bool EndOfStream;
+        private Decryptor[] decryptors;
+
+        /// <summary>
+        /// The finalizer swallows every error, including a null reader when none was ever assigned.
+        /// </summary>
+        ~Alfa()
+        {
+            try
+            {
+                this.stringBuffer.Close();
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// EndOfStream turns true only once ReadLine has returned null, not when the last line is
+        /// read.
+        /// </summary>
+        public string ReadLine()
+        {
+            string str = this.stringBuffer.ReadLine();
+            if (str == null)
+            {
+                this.EndOfStream = true;
+            }
+            return str;
+        }
+        /// <summary>
+        /// Any text left is consumed, so EndOfStream is set even when the result is empty.
+        /// </summary>
+        public string ReadToEnd()
+        {
+            string str = this.stringBuffer.ReadToEnd();
+            this.EndOfStream = true;
+            return str;
+        }
+        private static StringReader _createStreamReader_type0_v101(byte[] buffer)
+        {
+            return new StringReader(String.Empty);
+        }
+        private static StringReader _createStreamReader_type1_v104(byte[] buffer)
+        {
+            return new StringReader(Encoding.UTF8.GetString(buffer));
+        }
+        private static StringReader _createStreamReader_type2_v200(byte[] buffer)
+        {
+            // The layout is 16 key bytes, then 16 IV bytes, then ciphertext; a buffer under 32
+            // bytes fails while sizing the ciphertext array.
+            using (MemoryStream stream = new MemoryStream(buffer))
+            {
+                RijndaelManaged managed = new RijndaelManaged();
+                byte[] rgbKey = new byte[0x10];
+                stream.Read(rgbKey, 0, 0x10);
+                byte[] rgbIV = new byte[0x10];
+                stream.Read(rgbIV, 0, 0x10);
+                byte[] buffer3 = new byte[stream.Length - 0x20L];
+                stream.Read(buffer3, 0, buffer3.Length);
+                using (CryptoStream stream2 = new CryptoStream(new MemoryStream(buffer3), managed.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Read))
+                {
+                    using (StreamReader reader = new StreamReader(stream2))
+                    {
+                        // Decryption runs fully here, and the text is held in memory after the
+                        // streams are disposed.
+                        return new StringReader(reader.ReadToEnd());
+                    }
+                }
+            }
+        }
+        private static StringReader _createStreamReader_type4_v300(byte[] buffer)
+        {
+            using (MemoryStream stream = new MemoryStream(buffer))
+            {
+                // The first 320 bytes are the substitution table and the rest is the encoded text;
+                // a buffer under 320 bytes fails.
+                byte[] key = new byte[0x140];
+                stream.Read(key, 0, 320);
+                byte[] buffer3 = new byte[buffer.Length - 320];
+                stream.Read(buffer3, 0, buffer3.Length);
+                return new StringReader(RFBase.GetDecoded(buffer3, key));
+            }
+        }
+        private delegate StringReader Decryptor(byte[] buffer);
+        
+        private static Decryptor decryptorV101 = new Decryptor(Alfa._createStreamReader_type0_v101);
+        private static Decryptor decryptorV104 = new Decryptor(Alfa._createStreamReader_type1_v104);
+        private static Decryptor decryptorV200 = new Decryptor(Alfa._createStreamReader_type2_v200);
+        private static Decryptor decryptorV300 = new Decryptor(Alfa._createStreamReader_type4_v300);
+    }
+}
