@@ -73,7 +73,7 @@ namespace Telnorix
 				if (!File.Exists(Path.Combine(InstallPath, "RF2.exe"))) return;
 				if (CurAct != null) CurAct("Исправление ссылок...");
 				if (!Utils.IsAdmin())
-				{ Utils.RunElevated(Application.StartupPath, "update"); Application.Exit(); }
+				{ Utils.RunElevated(Application.ExecutablePath, "update"); Application.Exit(); }
 				// Поменять в ярлыках rf2 на rf3 
 				List<string> links = new List<string>(){
 					Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),"Русская рыбалка.lnk"),

@@ -48,6 +48,23 @@ namespace RFLib
             this.EndOfStream = true;
             return str;
         }
+        /// <summary>
+        /// The first byte of the file is its format type (0, 1, 2 or 4) and picks the reader for
+        /// the bytes after it.
+        /// </summary>
+        public void Open(string fileName)
+        {
+            this.decryptors = new Decryptor[] { decryptorV101, decryptorV104, decryptorV200, null, decryptorV300 };
+            byte[] buffer = File.ReadAllBytes(fileName);
+            if ((buffer.Length == 0) || (buffer[0] >= this.decryptors.Length) || (this.decryptors[buffer[0]] == null))
+            {
+                throw new InvalidDataException("Unknown file format: " + fileName);
+            }
+            byte[] body = new byte[buffer.Length - 1];
+            Array.Copy(buffer, 1, body, 0, body.Length);
+            this.stringBuffer = this.decryptors[buffer[0]](body);
+            this.EndOfStream = false;
+        }
         private static StringReader _createStreamReader_type0_v101(byte[] buffer)
         {
             return new StringReader(String.Empty);

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Security.Cryptography;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -572,11 +573,11 @@ namespace RRMapEditor
         {
             try
             {
-                VarLocIconDe = Image.FromFile(Application.StartupPath + "\\Images\\blackkrug.png");        //загружаем иконку локации не выделенную
-                VarLocIconAct = Image.FromFile(Application.StartupPath + "\\Images\\blackkrug_act.png");    //иконка текущей локации
-                VarLocIconMove = Image.FromFile(Application.StartupPath + "\\Images\\move.png");            //иконка занчка перемещения курсора передвижения сетки дна 
-                VarMapIconDe = Image.FromFile(Application.StartupPath + "\\Images\\map_de.png");           //загружаем иконку карты неактивную
-                VarMapIconAct = Image.FromFile(Application.StartupPath + "\\Images\\map_act.png");          //загружаем иконку карты актиыную
+                VarLocIconDe = Image.FromFile(Application.StartupPath + "/Images/blackkrug.png");        //загружаем иконку локации не выделенную
+                VarLocIconAct = Image.FromFile(Application.StartupPath + "/Images/blackkrug_act.png");    //иконка текущей локации
+                VarLocIconMove = Image.FromFile(Application.StartupPath + "/Images/move.png");            //иконка занчка перемещения курсора передвижения сетки дна 
+                VarMapIconDe = Image.FromFile(Application.StartupPath + "/Images/map_de.png");           //загружаем иконку карты неактивную
+                VarMapIconAct = Image.FromFile(Application.StartupPath + "/Images/map_act.png");          //загружаем иконку карты актиыную
             }
             catch
             {
@@ -1470,6 +1471,71 @@ namespace RRMapEditor
             catch (Exception er)
             {
                 MessageBox.Show("Error in CheckMapForExport: " + er.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Команда ExportMap - выгрузка текущей карты в игру (Data\Maps\системное имя карты) и запись ее в world_user.txt
+        /// </summary>
+        /// <returns>успешно ли</returns>
+        public bool ExportMap()
+        {
+            try
+            {
+                if (!CheckMapForExport())
+                {
+                    return false;
+                }
+                string VarMapDir = Path.Combine(Path.Combine(Path.Combine(Application.StartupPath, "Data"), "Maps"), VarCurrentMap.MapSystemName);
+                Directory.CreateDirectory(VarMapDir);
+                VarCurrentMap.MapPhoto.Save(Path.Combine(VarMapDir, "map.jpg"), ImageFormat.Jpeg);     //фото водоема
+                foreach (MapClass.LocationClass Loc in VarCurrentMap.LocList.Values)
+                {
+                    Loc.LocPhoto.Save(Path.Combine(VarMapDir, Loc.LocSystemName + ".jpg"), ImageFormat.Jpeg);     //фото локации
+                    //данные локации: параметры, сетка дна по строкам (глубина:коряга), рыба (системное имя:количество:размер)
+                    StreamWriter VarTw = new StreamWriter(Path.Combine(VarMapDir, Loc.LocSystemName + ".txt"), false);
+                    VarTw.WriteLine("name:" + Loc.LocName);
+                    VarTw.WriteLine("system:" + Loc.LocSystemName);
+                    VarTw.WriteLine("icon:" + Loc.LocIconCoor.X + ":" + Loc.LocIconCoor.Y);
+                    VarTw.WriteLine("bite:" + Loc.BitQuality);
+                    VarTw.WriteLine("grid:" + Loc.LocDimension.X + ":" + Loc.LocDimension.Y + ":" + Loc.CoorTop.X + ":" + Loc.CoorTop.Y);
+                    foreach (MapClass.LocationClass.SectorClass Sector in Loc.SectorList)
+                    {
+                        VarTw.WriteLine("sector:" + Sector.Depth + ":" + (Sector.Snag ? 1 : 0));
+                    }
+                    foreach (MapClass.LocationClass.FishClass Fish in Loc.FishList.Values)
+                    {
+                        VarTw.WriteLine("fish:" + Fish.FishSystemName + ":" + Fish.FishPerc + ":" + Fish.FishSize);
+                    }
+                    VarTw.Close();
+                }
+                if (!CratePreferenceForMap(VarCurrentMap.MapSystemName))
+                {
+                    return false;
+                }
+                //Строка водоема в пользовательских регионах; строка прежнего экспорта того же водоема заменяется
+                string VarFileName = Path.Combine(Path.Combine(Application.StartupPath, "Data"), "world_user.txt");
+                List<string> VarLines = new List<string>();
+                if (File.Exists(VarFileName))
+                {
+                    foreach (string Line in File.ReadAllLines(VarFileName))
+                    {
+                        if ((Line != "") && (Line.Split(new char[] { ':' })[0] != VarCurrentMap.MapSystemName))
+                        {
+                            VarLines.Add(Line);
+                        }
+                    }
+                }
+                VarLines.Add(VarCurrentMap.MapSystemName + ":" + VarCurrentMap.MapName + ":" + VarCurrentMap.IconCoor.X + ":" + VarCurrentMap.IconCoor.Y + ":" + VarCurrentMap.DayPrice + ":" +
+                    VarCurrentMap.MapDescription + ":" + VarCurrentMap.Rating + ":" + VarCurrentMap.LevelNeed + ":" + VarCurrentMap.HousePrice);
+                File.WriteAllLines(VarFileName, VarLines.ToArray());
+                LoadRegionConfig();
+                return true;
+            }
+            catch (Exception er)
+            {
+                MessageBox.Show("Error in ExportMap: " + er.Message);
                 return false;
             }
         }

@@ -411,6 +411,21 @@ namespace RRMapEditor
             }
         }
 
+        //Процедура вывода рыбы исходным текстом (строки "имя:количество:размер%")
+        private void ViewSourceFIsh()
+        {
+            Dictionary<string, WorldMapClass.MapClass.LocationClass.FishClass> tmp = VarParent.MyWorld.GetFishList(VarSystemNameLoc);
+            if (tmp != null)
+            {
+                List<string> lines = new List<string>();
+                foreach (WorldMapClass.MapClass.LocationClass.FishClass tmp_Val in tmp.Values)
+                {
+                    lines.Add(tmp_Val.FishName + ":" + tmp_Val.FishPerc.ToString() + ":" + tmp_Val.FishSize.ToString() + "%");
+                }
+                txtSource.Text = String.Join("\r\n", lines.ToArray());
+            }
+        }
+
         private void lblExit_Click(object sender, EventArgs e)
         {
         }

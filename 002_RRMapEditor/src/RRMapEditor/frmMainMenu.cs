@@ -219,6 +219,7 @@ namespace RRMapEditor
             {
                 EditMap.Close();
                 EditMap.Dispose();
+                EditMap = null;
             }
 
             // Карта мира
@@ -237,6 +238,8 @@ namespace RRMapEditor
                 Tl.Close();
                 Tl.Dispose();
             }
+            EditLocList.Clear();
+            EditLoc = null;
 
             // Закрываем данные для создания карты
             if (CrMap != null)
@@ -612,7 +615,7 @@ namespace RRMapEditor
             {
                 // The help page is looked for next to the executable. Any failure to open it is
                 // ignored without a message.
-                System.Diagnostics.Process.Start(Application.StartupPath + "\\Help\\editor.html");
+                System.Diagnostics.Process.Start(Application.StartupPath + "/Help/editor.html");
             }
             catch
             {

@@ -73,7 +73,7 @@ namespace RRMapEditor
             {
                 // The path is built from the startup folder, so the image must be shipped in
                 // Images\Reg beside the executable.
-                imgPhoto.BackgroundImage = Image.FromFile(Application.StartupPath + "\\Images\\Reg\\podmoskovie.jpg");
+                imgPhoto.BackgroundImage = Image.FromFile(Application.StartupPath + "/Images/Reg/podmoskovie.jpg");
 
             }
             catch (Exception e)

@@ -410,6 +410,7 @@ namespace Telnorix.Forms
                     up.Finish += up_Finish;
                     up.SetProgress += up_SetProgress;
                     up.InstallPath = Path.GetDirectoryName(Application.ExecutablePath);
+                    up.MainServer = Settings.Default.MainServer;
                     up.MissingFolder += up_MissingFolder;
                     up.InformProgress += up_InformProgress;
                     // DoUpdate runs on a worker thread, so every event handler above has to
