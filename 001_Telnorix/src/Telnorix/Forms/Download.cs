@@ -258,7 +258,9 @@ namespace Telnorix.Forms
         #endregion
         private void Download_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Application.Exit();
+            // Application.Exit closes this form again; Mono does not guard that re-entry itself.
+            if (e.CloseReason != CloseReason.ApplicationExitCall)
+                Application.Exit();
         }
 
         private void button1_Click_1(object sender, EventArgs e)
