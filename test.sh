@@ -12,7 +12,7 @@ status=0
 log=$(mktemp)
 for t in 001_Telnorix/tests/bin/Debug/net48/Telnorix.Tests.dll 002_RRMapEditor/tests/bin/Debug/net48/RRMapEditor.Tests.dll; do
     # Раннер запускается из папки тестов: там же лежат Data и Images редактора
-    "${xvfb[@]}" mono "$(dirname "$t")/xunit.console.exe" "$t" -noappdomain -parallel none 2>&1 | tee -a "$log"
+    timeout 900 "${xvfb[@]}" mono "$(dirname "$t")/xunit.console.exe" "$t" -noappdomain -parallel none 2>&1 | tee -a "$log"
     [ "${PIPESTATUS[0]}" -eq 0 ] || status=1
 done
 awk '/Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+/ { gsub(",", ""); for (i = 1; i <= NF; i++) { if ($i == "Total:") t += $(i+1); if ($i == "Errors:") e += $(i+1); if ($i == "Failed:") f += $(i+1); if ($i == "Skipped:") s += $(i+1) } }

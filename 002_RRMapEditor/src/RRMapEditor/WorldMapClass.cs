@@ -1875,7 +1875,7 @@ namespace RRMapEditor
                 }
                 else
                 {
-                    File.Create(VarFileName);
+                    File.Create(VarFileName).Close();
                 }
             }
             catch (Exception er)
