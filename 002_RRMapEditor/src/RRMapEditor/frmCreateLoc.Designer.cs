@@ -104,7 +104,7 @@ namespace RRMapEditor
             // frmCreateLoc
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(315, 135);
+            this.ClientSize = new System.Drawing.Size(315, 160);
             this.ControlBox = false;
             this.Controls.Add(this.label1);
             this.Controls.Add(this.txtLocName);

@@ -157,7 +157,7 @@ namespace RRMapEditor
             // frmCreateMap
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(345, 275);
+            this.ClientSize = new System.Drawing.Size(345, 300);
             this.ControlBox = false;
             this.Controls.Add(this.label1);
             this.Controls.Add(this.txtName);
