@@ -46,7 +46,9 @@ namespace Telnorix
 		public static bool IsRFRunning()
 		{
 			foreach (Process p in Process.GetProcesses())
-				if ((p.ProcessName == "RF2") | (p.ProcessName == "RF3")) return true;
+				// A process that exits while the list is read has no name under Mono any more.
+				try { if ((p.ProcessName == "RF2") | (p.ProcessName == "RF3")) return true; }
+				catch (InvalidOperationException) { }
 			return false;
 		}
 
