@@ -101,7 +101,7 @@ namespace Telnorix
 
 		void SaveBody(Stream rs, long total, string path)
 		{
-			byte[] buf = new byte[8192];
+			byte[] buf = new byte[65536];
 			long received = 0;
 			int n;
 			using (FileStream fs = new FileStream(path, FileMode.Create))

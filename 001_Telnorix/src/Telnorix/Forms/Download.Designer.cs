@@ -33,7 +33,6 @@ namespace Telnorix.Forms
             // 
             // pgbSmall
             // 
-            this.pgbSmall.ForeColor = System.Drawing.Color.Transparent;
             this.pgbSmall.Location = new System.Drawing.Point(21, 515);
             this.pgbSmall.Name = "pgbSmall";
             this.pgbSmall.Size = new System.Drawing.Size(758, 11);
@@ -41,7 +40,6 @@ namespace Telnorix.Forms
             // 
             // pgbBig
             // 
-            this.pgbBig.ForeColor = System.Drawing.Color.Transparent;
             this.pgbBig.Location = new System.Drawing.Point(21, 476);
             this.pgbBig.Name = "pgbBig";
             this.pgbBig.Size = new System.Drawing.Size(758, 33);
