@@ -1487,7 +1487,8 @@ namespace RRMapEditor
                 {
                     return false;
                 }
-                string VarMapDir = Path.Combine(Path.Combine(Path.Combine(Application.StartupPath, "Data"), "Maps"), VarCurrentMap.MapSystemName);
+                string VarDataDir = Path.Combine(Application.StartupPath, "Data");
+                string VarMapDir = Path.Combine(Path.Combine(VarDataDir, "Maps"), VarCurrentMap.MapSystemName);
                 Directory.CreateDirectory(VarMapDir);
                 VarCurrentMap.MapPhoto.Save(Path.Combine(VarMapDir, "map.jpg"), ImageFormat.Jpeg);     //фото водоема
                 foreach (MapClass.LocationClass Loc in VarCurrentMap.LocList.Values)
@@ -1515,7 +1516,7 @@ namespace RRMapEditor
                     return false;
                 }
                 //Строка водоема в пользовательских регионах; строка прежнего экспорта того же водоема заменяется
-                string VarFileName = Path.Combine(Path.Combine(Application.StartupPath, "Data"), "world_user.txt");
+                string VarFileName = Path.Combine(VarDataDir, "world_user.txt");
                 List<string> VarLines = new List<string>();
                 if (File.Exists(VarFileName))
                 {
