@@ -163,7 +163,7 @@ namespace Telnorix.Forms
                 // thread updates nothing.
                 if (pgbBig.InvokeRequired)
                 {
-                    pgbBig.Invoke(new MethodInvoker(delegate
+                    pgbBig.BeginInvoke(new MethodInvoker(delegate
                     {
                         pgbBig.Maximum = maxBig;
                         pgbBig.Value = curBig;
@@ -171,7 +171,7 @@ namespace Telnorix.Forms
                 }
                 if (pgbSmall.InvokeRequired)
                 {
-                    pgbSmall.Invoke(new MethodInvoker(delegate
+                    pgbSmall.BeginInvoke(new MethodInvoker(delegate
                     {
                         // The post-increment changes only the local parameter and has no effect on
                         // the bar's Maximum.
