@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Xunit;
 
@@ -23,13 +25,74 @@ namespace Telnorix.Tests
             Directory.Delete(root, true);
         }
 
-        List<string> Run(TestServer srv)
+        List<string> Run(TestServer srv, string folder = null, List<string> asked = null)
         {
             List<string> finished = new List<string>();
-            Updater up = new Updater { MainServer = srv.Url, InstallPath = install };
+            Updater up = new Updater { MainServer = srv.Url, InstallPath = folder ?? install };
             up.Finish += (res, status) => finished.Add(res + " " + status);
+            up.MissingFolder += f => { asked.Add(f); return false; };
             up.DoUpdate();
             return finished;
+        }
+
+        static TestServer FishServer()
+        {
+            TestServer srv = new TestServer();
+            srv.Files["Data/Fish.txt"] = Encoding.UTF8.GetBytes("new fish");
+            srv.Files["flist.rfn.gz"] = TestServer.Gzip("AFile;Data\\Fish.txt;8;" + TestServer.Md5("new fish") + "\r\n");
+            srv.Files["srvn.rfn.gz"] = TestServer.Gzip(srv.Url + "\r\n");
+            return srv;
+        }
+
+        [Fact]
+        public void UpdateRefusesAFolderWithoutTheGameAndARunningGame()
+        {
+            string empty = Directory.CreateDirectory(Path.Combine(root, "empty")).FullName;
+            string game = Path.Combine(root, "RF3");
+            File.Copy("/bin/sleep", game);
+            using (TestServer srv = FishServer())
+            {
+                List<string> asked = new List<string>(), finished = null;
+                Assert.Empty(MessageBoxes.Answered(() => finished = Run(srv, empty, asked)));
+                Assert.Equal(new[] { "False Неправильно указан каталог." }, finished);
+                Assert.Equal(new[] { empty }, asked);
+                Assert.Empty(srv.Requests);
+                Assert.Empty(Directory.GetFileSystemEntries(empty));
+
+                using (Process rf3 = Process.Start(game, "60"))
+                {
+                    try { Assert.Equal(new[] { "Обновление не удалось" }, MessageBoxes.Answered(() => finished = Run(srv))); }
+                    finally { rf3.Kill(); }
+                    Assert.Equal(new[] { "False Обновление не удалось: Перед началом обновления необходимо закрыть игру." }, finished);
+                }
+                Assert.False(File.Exists(Path.Combine(install, "Data", "Fish.txt")));
+            }
+        }
+
+        [Fact]
+        public void UpdateTurnsTheDesktopShortcutFromRF2ToRF3AndRemovesRF2()
+        {
+            // Mono takes the desktop folder from XDG_DESKTOP_DIR
+            string desktop = Directory.CreateDirectory(Path.Combine(root, "Desktop")).FullName;
+            string link = Path.Combine(desktop, "Русская рыбалка.lnk");
+            byte[] target = Encoding.Default.GetBytes(@"C:\Games\RF\RF2.exe");
+            // header with HasLinkInfo; LinkInfo holding the local base path and an empty suffix
+            int[] info = { 28 + target.Length + 2, 28, 1, 0, 28, 0, 28 + target.Length + 1 };
+            File.WriteAllBytes(link, new byte[] { 0x4C, 0, 0, 0 }.Concat(new byte[16]).Concat(BitConverter.GetBytes(2)).Concat(new byte[52])
+                .Concat(info.SelectMany(BitConverter.GetBytes)).Concat(target).Concat(new byte[2]).ToArray());
+            File.WriteAllText(Path.Combine(install, "RF2.exe"), "old game");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
+            try
+            {
+                using (TestServer srv = FishServer())
+                    Assert.Equal(new[] { "True Обновление успешно установлено." }, Run(srv));
+            }
+            finally { Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null); }
+
+            Shortcut shortcut = new Shortcut();
+            shortcut.Load(link);
+            Assert.Equal(@"C:\Games\RF\RF3.exe", shortcut.Path);
+            Assert.False(File.Exists(Path.Combine(install, "RF2.exe")));
         }
 
         [Fact]

@@ -81,6 +81,22 @@ namespace RRMapEditor.Tests
         }
 
         [Fact]
+        public void NewLakeFormRefusesWhatWorldUserTxtCannotHold()
+        {
+            ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["manuNewMap"].PerformClick();
+            frmCreateMap form = main.CrMap;
+            Find<TextBox>(form, "txtSystemName").Text = "zaliv";
+            foreach (string[] input in new[] { new[] { "Тихий залив", "Глубина: 5 м" }, new[] { "Лесное озеро", "" } })
+            {
+                Find<TextBox>(form, "txtName").Text = input[0];
+                Find<TextBox>(form, "txtDesc").Text = input[1];
+                Assert.Equal(new[] { "Ошибка" }, Telnorix.Tests.MessageBoxes.Answered(Find<Button>(form, "btnOk").PerformClick));
+                Assert.Same(form, main.CrMap);
+                Assert.Empty(main.MyWorld.MapList);
+            }
+        }
+
+        [Fact]
         public void LocationAddedThroughItsFormIsDraggedAndOpensOneEditor()
         {
             NewLake("Тихий залив", "zaliv");
@@ -126,7 +142,9 @@ namespace RRMapEditor.Tests
             Assert.Equal("Карась:600:80%\r\nЩука:400:100%", Find<TextBox>(editor, "txtSource").Text);
 
             main.MyWorld.RemoveFish("ples", "Щука");
-            Find<Button>(editor, "btnSaveSource").PerformClick();
+            // Mono's text box ends a line typed with Enter with "\n" alone
+            Find<TextBox>(editor, "txtSource").Text = "Карась:600:80%\nЩука:400:100%";
+            Assert.Empty(Telnorix.Tests.MessageBoxes.Answered(Find<Button>(editor, "btnSaveSource").PerformClick));
             Assert.Equal(new[] { "Карась 600 80", "Щука 400 100" },
                 loc.FishList.Values.Select(f => f.FishName + " " + f.FishPerc + " " + f.FishSize));
         }

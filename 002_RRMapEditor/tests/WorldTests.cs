@@ -29,6 +29,68 @@ namespace RRMapEditor.Tests
             Assert.Equal(350000, reka.HousePrice);
         }
 
+        static WorldMapClass.MapClass.LocationClass AddLocation(WorldMapClass world, string sys, Point top, Point size)
+        {
+            if (world.CurrentMap == null)
+            {
+                world.CurrentMap = new WorldMapClass.MapClass("Тихий залив", "zaliv") { MapPhoto = new Bitmap(800, 500), IconCoor = new Point(300, 150) };
+                world.MapList.Add("zaliv", world.CurrentMap);
+            }
+            WorldMapClass.MapClass.LocationClass loc = new WorldMapClass.MapClass.LocationClass(sys.ToUpper(), sys, new Point(40 * world.CurrentMap.LocList.Count, 60), 80) { LocPhoto = new Bitmap(800, 500) };
+            world.CurrentMap.LocList.Add(sys, loc);
+            world.CreateGridInLoc(sys, top, size);
+            return loc;
+        }
+
+        [Fact]
+        public void LocationGridHoldsTheSetSectorsTheGeneratedDepthsAndItsMovedCorner()
+        {
+            WorldMapClass world = new WorldMapClass();
+            WorldMapClass.MapClass.LocationClass loc = AddLocation(world, "ples", new Point(10, 10), new Point(95, 65));
+            Assert.Equal(new Point(3, 3), loc.LocDimension);
+
+            world.SetSector("ples", 350, false, new Point(45, 35));
+            world.SetSector("ples", 0, true, new Point(100, 70));
+            world.SetSector("ples", 500, false, new Point(101, 35));
+            Assert.Equal(new[] { 200, 200, 200, 200, 350, 200, 200, 200, 200 }, loc.SectorList.Select(s => s.Depth));
+            Assert.Equal(new[] { 8 }, Enumerable.Range(0, 9).Where(i => loc.SectorList[i].Snag));
+
+            world.GenDepthMap("ples", 100, 300, 5);
+            Assert.Equal(new[] { 300, 300, 300 }, loc.SectorList.Take(3).Select(s => s.Depth));
+            Assert.All(loc.SectorList, s => Assert.InRange(s.Depth, 100, 300));
+
+            Assert.True(world.LocGridMove("ples", new Point(200, 150)));
+            Assert.Equal(new Point(200, 150), loc.CoorTop);
+            Assert.True(world.LocGridMove("ples", new Point(790, 0)));
+            Assert.Equal(new Point(710, 3), loc.CoorTop);
+        }
+
+        [Fact]
+        public void SavedLakeLoadsBackTheSame()
+        {
+            WorldMapClass world = new WorldMapClass();
+            AddLocation(world, "ples", new Point(10, 10), new Point(60, 40));
+            AddLocation(world, "yama", new Point(100, 200), new Point(90, 20));
+            ((Bitmap)world.CurrentMap.MapPhoto).SetPixel(5, 5, Color.Red);
+            world.SetSector("ples", 350, false, new Point(45, 35));
+            world.SetSector("yama", 0, true, new Point(150, 210));
+            world.AddFishToLocation("ples", "Карась");
+            world.SetFish("ples", "Карась", 80, 600);
+            world.AddFishToLocation("yama", "Щука");
+            Func<WorldMapClass, string> describe = w => string.Join("|", new[] { w.CurrentMap.MapName, w.CurrentMap.MapSystemName, w.CurrentMap.IconCoor.ToString(),
+                w.CurrentMap.MapPhoto.Size.ToString(), ((Bitmap)w.CurrentMap.MapPhoto).GetPixel(5, 5).Name }.Concat(w.CurrentMap.LocList.Values.Select(l =>
+                string.Join(" ", l.LocName, l.LocSystemName, l.LocIconCoor, l.BitQuality, l.LocPhoto.Size, l.LocDimension, l.CoorTop,
+                    string.Join(",", l.SectorList.Select(s => s.Depth + (s.Snag ? "*" : ""))), string.Join(",", l.FishList.Values.Select(f => f.FishName + ":" + f.FishPerc + ":" + f.FishSize))))));
+            string file = Path.GetTempFileName();
+
+            WorldMapClass loaded = new WorldMapClass();
+            Assert.Empty(Telnorix.Tests.MessageBoxes.Answered(() => Assert.True(world.SaveMap(file) && loaded.LoadMap(file))));
+            File.Delete(file);
+
+            Assert.Equal(describe(world), describe(loaded));
+            Assert.Same(loaded.CurrentMap, loaded.MapList["zaliv"]);
+        }
+
         static string Write(byte type, byte[] body)
         {
             string file = Path.GetTempFileName();

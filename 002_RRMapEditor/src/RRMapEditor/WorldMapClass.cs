@@ -1112,7 +1112,7 @@ namespace RRMapEditor
                     if (VarCurrentMap.LocList.TryGetValue(pLocName, out VarLoc))
                     {
                         Dictionary<string, MapClass.LocationClass.FishClass> TempList = new Dictionary<string, MapClass.LocationClass.FishClass>();
-                        string[] VarList = pSource.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+                        string[] VarList = pSource.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
                         for (int i = 0; i < VarList.Length; i++)
                         {
                             if (VarList[i].Length > 0)

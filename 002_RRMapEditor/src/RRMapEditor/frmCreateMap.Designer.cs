@@ -129,14 +129,13 @@ namespace RRMapEditor
             // txtDesc
             // 
             this.txtDesc.Location = new System.Drawing.Point(130, 168);
-            this.txtDesc.Multiline = true;
             this.txtDesc.Name = "txtDesc";
-            this.txtDesc.Size = new System.Drawing.Size(200, 60);
+            this.txtDesc.Size = new System.Drawing.Size(200, 20);
             this.txtDesc.TabIndex = 6;
             // 
             // btnOk
             // 
-            this.btnOk.Location = new System.Drawing.Point(130, 240);
+            this.btnOk.Location = new System.Drawing.Point(130, 200);
             this.btnOk.Name = "btnOk";
             this.btnOk.Size = new System.Drawing.Size(95, 23);
             this.btnOk.TabIndex = 7;
@@ -146,7 +145,7 @@ namespace RRMapEditor
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new System.Drawing.Point(235, 240);
+            this.btnCancel.Location = new System.Drawing.Point(235, 200);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(95, 23);
             this.btnCancel.TabIndex = 8;
@@ -157,7 +156,7 @@ namespace RRMapEditor
             // frmCreateMap
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(345, 300);
+            this.ClientSize = new System.Drawing.Size(345, 260);
             this.ControlBox = false;
             this.Controls.Add(this.label1);
             this.Controls.Add(this.txtName);

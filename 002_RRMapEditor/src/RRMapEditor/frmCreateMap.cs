@@ -36,6 +36,17 @@ namespace RRMapEditor
                 MessageBox.Show("Введите название и системное имя водоема!", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            // Водоем пишется в world_user.txt одной строкой через ':', регионы на карте мира различаются по названию
+            if (txtName.Text.Contains(":") || txtDesc.Text.Contains(":"))
+            {
+                MessageBox.Show("Название и описание водоема не должны содержать символ ':'!", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            if (VarParent.MyWorld.BaseRegionList.ContainsKey(txtName.Text.Trim()))
+            {
+                MessageBox.Show("Регион с названием " + txtName.Text.Trim() + " уже есть на карте мира!", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (!int.TryParse(txtDayPrice.Text, out DayPrice) || !int.TryParse(txtHousePrice.Text, out HousePrice) ||
                 !int.TryParse(txtLevel.Text, out Level) || !int.TryParse(txtRating.Text, out Rating))
             {

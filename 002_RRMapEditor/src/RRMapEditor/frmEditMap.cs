@@ -66,6 +66,9 @@ namespace RRMapEditor
         private void btnAddLoc_Click(object sender, EventArgs e)
         {
             VarParent.CrLoc.Show();
+            // Под Mono спрятанное и снова показанное окно остается под окном водоема, поэтому поднимаем его явно
+            VarParent.CrLoc.SendToBack();
+            VarParent.CrLoc.BringToFront();
             VarParent.CrLoc.Activate();
         }
 
