@@ -21,14 +21,10 @@ namespace RRMapEditor.Tests
         public void ExportWritesTheLakeIntoTheGameDataAndKeepsOneWorldLinePerLake()
         {
             WorldMapClass world = new WorldMapClass();
-            WorldMapClass.MapClass map = new WorldMapClass.MapClass("Тихий залив", "zaliv") { MapPhoto = new Bitmap(800, 500), IconCoor = new Point(300, 150) };
-            WorldMapClass.MapClass.LocationClass loc = new WorldMapClass.MapClass.LocationClass("Плес", "ples", new Point(40, 60), 80) { LocPhoto = new Bitmap(800, 500) };
-            loc.CreateGrid(new Point(10, 10), new Point(60, 40), 200);
+            WorldMapClass.MapClass.LocationClass loc = WorldTests.AddLocation(world, "Плес", "ples", new Point(10, 10), new Point(60, 40));
+            WorldMapClass.MapClass map = world.CurrentMap;
             loc.SectorList[1].Snag = true;
             loc.SectorList[3].Depth = 350;
-            map.LocList.Add("ples", loc);
-            world.MapList.Add("zaliv", map);
-            world.CurrentMap = map;
             world.AddFishToLocation("ples", "Карась");
             world.SetFish("ples", "Карась", 80, 600);
             world.AddFishToLocation("ples", "Щука");

@@ -29,14 +29,14 @@ namespace RRMapEditor.Tests
             Assert.Equal(350000, reka.HousePrice);
         }
 
-        static WorldMapClass.MapClass.LocationClass AddLocation(WorldMapClass world, string sys, Point top, Point size)
+        internal static WorldMapClass.MapClass.LocationClass AddLocation(WorldMapClass world, string name, string sys, Point top, Point size)
         {
             if (world.CurrentMap == null)
             {
                 world.CurrentMap = new WorldMapClass.MapClass("Тихий залив", "zaliv") { MapPhoto = new Bitmap(800, 500), IconCoor = new Point(300, 150) };
                 world.MapList.Add("zaliv", world.CurrentMap);
             }
-            WorldMapClass.MapClass.LocationClass loc = new WorldMapClass.MapClass.LocationClass(sys.ToUpper(), sys, new Point(40 * world.CurrentMap.LocList.Count, 60), 80) { LocPhoto = new Bitmap(800, 500) };
+            WorldMapClass.MapClass.LocationClass loc = new WorldMapClass.MapClass.LocationClass(name, sys, new Point(40 + 60 * world.CurrentMap.LocList.Count, 60), 80) { LocPhoto = new Bitmap(800, 500) };
             world.CurrentMap.LocList.Add(sys, loc);
             world.CreateGridInLoc(sys, top, size);
             return loc;
@@ -46,7 +46,7 @@ namespace RRMapEditor.Tests
         public void LocationGridHoldsTheSetSectorsTheGeneratedDepthsAndItsMovedCorner()
         {
             WorldMapClass world = new WorldMapClass();
-            WorldMapClass.MapClass.LocationClass loc = AddLocation(world, "ples", new Point(10, 10), new Point(95, 65));
+            WorldMapClass.MapClass.LocationClass loc = AddLocation(world, "Плес", "ples", new Point(10, 10), new Point(95, 65));
             Assert.Equal(new Point(3, 3), loc.LocDimension);
 
             world.SetSector("ples", 350, false, new Point(45, 35));
@@ -69,8 +69,8 @@ namespace RRMapEditor.Tests
         public void SavedLakeLoadsBackTheSame()
         {
             WorldMapClass world = new WorldMapClass();
-            AddLocation(world, "ples", new Point(10, 10), new Point(60, 40));
-            AddLocation(world, "yama", new Point(100, 200), new Point(90, 20));
+            AddLocation(world, "Плес", "ples", new Point(10, 10), new Point(60, 40));
+            AddLocation(world, "Яма", "yama", new Point(100, 200), new Point(90, 20));
             ((Bitmap)world.CurrentMap.MapPhoto).SetPixel(5, 5, Color.Red);
             world.SetSector("ples", 350, false, new Point(45, 35));
             world.SetSector("yama", 0, true, new Point(150, 210));
