@@ -3,7 +3,14 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Telnorix.Forms;
+using Telnorix.Properties;
 using Xunit;
 
 namespace Telnorix.Tests
@@ -66,6 +73,36 @@ namespace Telnorix.Tests
                     Assert.Equal(new[] { "False Обновление не удалось: Перед началом обновления необходимо закрыть игру." }, finished);
                 }
                 Assert.False(File.Exists(Path.Combine(install, "Data", "Fish.txt")));
+            }
+        }
+
+        [Fact]
+        public void RestartAfterTheSelfUpdateStartsTheUpdateOnceWithoutAskingToAbortIt()
+        {
+            // the update server takes the request for the file list and does not answer, so the update stays running
+            TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+            silent.Start();
+            string leftover = Application.ExecutablePath + "u.exe";
+            File.WriteAllText(leftover, "");
+            Settings.Default.AutostartUpdate = true;
+            Settings.Default["MainServer"] = "http://127.0.0.1:" + ((IPEndPoint)silent.LocalEndpoint).Port + "/";
+            Download form = new Download();
+            try
+            {
+                Assert.Empty(MessageBoxes.Answered(form.Show));
+                Assert.False(File.Exists(leftover));
+                Thread update = (Thread)typeof(Download).GetField("thr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Assert.True(update.IsAlive);
+                update.IsBackground = true;
+                form.Dispose();
+                update.Abort();
+            }
+            finally
+            {
+                form.Dispose();
+                silent.Stop();
+                File.Delete(leftover);
+                Settings.Default.Reload();
             }
         }
 

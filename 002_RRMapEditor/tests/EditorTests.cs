@@ -143,10 +143,56 @@ namespace RRMapEditor.Tests
 
             main.MyWorld.RemoveFish("ples", "Щука");
             // Mono's text box ends a line typed with Enter with "\n" alone
-            Find<TextBox>(editor, "txtSource").Text = "Карась:600:80%\nЩука:400:100%";
+            Find<TextBox>(editor, "txtSource").Text = "Щука:600:100%\nКарась:400:80%";
             Assert.Empty(Telnorix.Tests.MessageBoxes.Answered(Find<Button>(editor, "btnSaveSource").PerformClick));
-            Assert.Equal(new[] { "Карась 600 80", "Щука 400 100" },
+            Assert.Equal(new[] { "Щука 600 100", "Карась 400 80" },
                 loc.FishList.Values.Select(f => f.FishName + " " + f.FishPerc + " " + f.FishSize));
+
+            // sorted by name, then built again when the panel opens anew: each row keeps its own units and size
+            ListView table = Find<ListView>(editor, "lstFish");
+            typeof(ListView).GetMethod("OnColumnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new ColumnClickEventArgs(0) });
+            Find<Button>(editor, "btnFish").PerformClick();
+            Find<Button>(editor, "btnFish").PerformClick();
+            Assert.Equal(new[] { "Карась 400 80", "Щука 600 100" },
+                table.Items.Cast<ListViewItem>().Select(r => r.Text + " " + r.SubItems[1].Text + " " + r.SubItems[2].Text));
+        }
+
+        [Fact]
+        public void GridPlacedByAClickWithoutDragIsOneSectorAndABadDepthPaintsNothing()
+        {
+            NewLake("Тихий залив", "zaliv");
+            WorldMapClass.MapClass.LocationClass loc = AddLocation("Плес", "ples");
+            frmEditLoc editor = OpenLocation(loc);
+            PictureBox photo = Find<PictureBox>(editor, "imgPhoto");
+
+            Find<Button>(editor, "btnCreateGrid").PerformClick();
+            Mouse(photo, "OnMouseDown", new Point(300, 200));
+            Mouse(photo, "OnMouseUp", new Point(300, 200));
+            Assert.Equal(new Point(1, 1), loc.LocDimension);
+            Assert.Equal(new Point(300, 200), loc.CoorTop);
+
+            Find<TextBox>(editor, "txtDepth").Text = "";
+            Assert.Single(Telnorix.Tests.MessageBoxes.Answered(() => Mouse(photo, "OnMouseDown", new Point(310, 205))));
+            Mouse(photo, "OnMouseMove", new Point(312, 207));
+            Mouse(photo, "OnMouseUp", new Point(312, 207));
+            Assert.Equal(main.MyWorld.DefDepth, loc.SectorList.Single().Depth);
+        }
+
+        [Fact]
+        public void SaveOfANewLakeAsksForItsFileInsteadOfWritingOverThePreviousLake()
+        {
+            NewLake("Тихий залив", "zaliv");
+            string file = System.IO.Path.GetTempFileName();
+            Assert.True(main.MyWorld.SaveMap(file));
+            main.CurSaveFile = file;
+            byte[] saved = System.IO.File.ReadAllBytes(file);
+
+            main.NowEdit = false;
+            NewLake("Пруд", "prud2");
+            ToolStripItem save = ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["menuSave"];
+            Assert.Equal(new[] { "Сохранить карту" }, Telnorix.Tests.MessageBoxes.Answered(save.PerformClick));
+            Assert.Equal(saved, System.IO.File.ReadAllBytes(file));
+            System.IO.File.Delete(file);
         }
     }
 }

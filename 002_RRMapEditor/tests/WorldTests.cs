@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Security.Cryptography;
 using System.Text;
 using RFLib;
@@ -89,6 +91,25 @@ namespace RRMapEditor.Tests
 
             Assert.Equal(describe(world), describe(loaded));
             Assert.Same(loaded.CurrentMap, loaded.MapList["zaliv"]);
+
+            // a file holding something else than a map: nothing of it is made, the map stays
+            using (FileStream fs = File.Create(file))
+                new BinaryFormatter().Serialize(fs, new NotAMap());
+            Assert.Single(Telnorix.Tests.MessageBoxes.Answered(() => Assert.False(loaded.LoadMap(file))));
+            File.Delete(file);
+            Assert.Equal(0, NotAMap.Made);
+            Assert.Equal(describe(world), describe(loaded));
+        }
+
+        [Serializable]
+        class NotAMap : IDeserializationCallback
+        {
+            public static int Made;
+
+            public void OnDeserialization(object sender)
+            {
+                Made++;
+            }
         }
 
         static string Write(byte type, byte[] body)

@@ -75,7 +75,7 @@ namespace Telnorix
 				if (!File.Exists(Path.Combine(InstallPath, "RF2.exe"))) return;
 				if (CurAct != null) CurAct("Исправление ссылок...");
 				if (!Utils.IsAdmin())
-				{ Utils.RunElevated(Application.ExecutablePath, "update"); Application.Exit(); }
+				{ Utils.RunElevated(Application.ExecutablePath, "update"); Application.Exit(); return; }
 				// Поменять в ярлыках rf2 на rf3 
 				List<string> links = new List<string>(){
 					Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory),"Русская рыбалка.lnk"),
@@ -103,7 +103,7 @@ namespace Telnorix
 			try
 			{
 				if (!TestFolderToUpdate(InstallPath))
-				{ if (MissingFolder != null) { if (!MissingFolder(InstallPath)) { if (Finish != null) { Finish(false, "Неправильно указан каталог."); return; } } } }
+				{ if (MissingFolder != null) { if (!MissingFolder(InstallPath)) { if (Finish != null) { Finish(false, "Неправильно указан каталог."); } return; } } }
 
 				downloader = new FileDownloader(pc);
 
@@ -133,6 +133,7 @@ namespace Telnorix
 						_servers.Add(sr.ReadLine());
 					}
 				}
+				File.Delete(ServersFileTemp);
 				if (_servers.Count < 1) throw new Exception("Не найдены сервера обновлений.");
 				if (_servers.Count == 1) currentServer = _servers[0];
 				if (_servers.Count > 1)
@@ -167,6 +168,7 @@ namespace Telnorix
 						files.Add(new ActionFile { Action = actionstr[0], Path = actionstr[1], Size = long.Parse(actionstr[2]), MD5 = actionstr[3] });
 					}
 				}
+				File.Delete(TempFilePath);
 
 				i = 0;
 				foreach (ActionFile file in files)
@@ -231,7 +233,7 @@ namespace Telnorix
 				}
 
 				Up2to3();
-				Finish(true, "Обновление успешно установлено.");
+				if (Finish != null) Finish(true, "Обновление успешно установлено.");
 
 			}
 			catch (UnauthorizedAccessException e)

@@ -7,6 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Security.Cryptography;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using RFLib;
 
@@ -441,8 +442,14 @@ namespace RRMapEditor
                     Grafed.DrawString("Нет изображения", new System.Drawing.Font("Verdana", 14.25F, FontStyle.Bold), Brus, new PointF(20, 20));
                     Grafed.DrawString("Программа не смогла найти файл изображения региона!", new System.Drawing.Font("Verdana", 10.25F, FontStyle.Regular), Brus, new PointF(20, 50));
                 }
+                Grafed.Dispose();
                 pDesk.Refresh();
+                Image VarOldImage = pDesk.Image;     //прежнее изображение освобождается
                 pDesk.Image = Img;
+                if (VarOldImage != null)
+                {
+                    VarOldImage.Dispose();
+                }
             }
             catch (Exception er)
             {
@@ -487,8 +494,14 @@ namespace RRMapEditor
                     Grafed.DrawString("Нет изображения", new System.Drawing.Font("Verdana", 14.25F, FontStyle.Bold), Brus, new PointF(20, 20));
                     Grafed.DrawString("Для начала работы нобходимо загрузить фон (вид на водоем сверху)", new System.Drawing.Font("Verdana", 10.25F, FontStyle.Regular), Brus, new PointF(20, 50));
                 }
+                Grafed.Dispose();
                 pDesk.Refresh();
+                Image VarOldImage = pDesk.Image;     //прежнее изображение освобождается
                 pDesk.Image = Img;
+                if (VarOldImage != null)
+                {
+                    VarOldImage.Dispose();
+                }
             }
             catch (Exception er)   //выводим информацию об ошибке
             {
@@ -556,8 +569,14 @@ namespace RRMapEditor
                         Grafed.DrawString("Нет изображения", new System.Drawing.Font("Verdana", 14.25F, FontStyle.Bold), Brus, new PointF(20, 20));
                         Grafed.DrawString("Для начала работы нобходимо загрузить фон (Фотография локации)", new System.Drawing.Font("Verdana", 10.25F, FontStyle.Regular), Brus, new PointF(20, 50));
                     }
+                    Grafed.Dispose();
                     pDesk.Refresh();
+                    Image VarOldImage = pDesk.Image;     //прежнее изображение освобождается
                     pDesk.Image = Img;
+                    if (VarOldImage != null)
+                    {
+                        VarOldImage.Dispose();
+                    }
                 }
             }
             catch (Exception er)
@@ -1400,9 +1419,11 @@ namespace RRMapEditor
                 if (VarCurrentMap != null)
                 {
                     BinaryFormatter VarBinForm = new BinaryFormatter();
-                    Stream VarMemoryStream = new FileStream(pFileName, FileMode.Create);
-                    VarBinForm.Serialize(VarMemoryStream, VarCurrentMap);
-                    VarMemoryStream.Close();
+                    using (Stream VarMemoryStream = new FileStream(pFileName, FileMode.Create))
+                    {
+                        VarBinForm.Serialize(VarMemoryStream, VarCurrentMap);
+                        VarMemoryStream.Close();
+                    }
                     return true;
                 }
                 MessageBox.Show("Карта не найдена!");
@@ -1668,10 +1689,15 @@ namespace RRMapEditor
             {
                 if (File.Exists(pFileName))
                 {
+                    //Из файла читаются только типы самой карты
                     BinaryFormatter VarBinForm = new BinaryFormatter();
-                    Stream VarMemoryStream = File.Open(pFileName, FileMode.Open);
-                    MapClass VarLoadedMap = (MapClass)VarBinForm.Deserialize(VarMemoryStream);
-                    VarMemoryStream.Close();
+                    VarBinForm.Binder = new MapFileBinder();
+                    MapClass VarLoadedMap;
+                    using (Stream VarMemoryStream = File.Open(pFileName, FileMode.Open))
+                    {
+                        VarLoadedMap = (MapClass)VarBinForm.Deserialize(VarMemoryStream);
+                        VarMemoryStream.Close();
+                    }
                     VarMapList.Clear();
                     VarCurrentMap = VarLoadedMap;
                     VarMapList.Add(VarLoadedMap.MapSystemName, VarLoadedMap);
@@ -1683,6 +1709,48 @@ namespace RRMapEditor
             {
                 MessageBox.Show("Error in LoadMap: " + er.Message);
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Типы, которые может содержать файл карты: классы редактора, изображения, точки, строки, числа и их списки
+        /// </summary>
+        sealed class MapFileBinder : SerializationBinder
+        {
+            static readonly Type[] VarAllowed = { typeof(string), typeof(Bitmap), typeof(Point), typeof(Dictionary<,>), typeof(List<>), typeof(KeyValuePair<,>), EqualityComparer<string>.Default.GetType() };
+
+            static bool IsAllowed(Type pType)
+            {
+                if (pType.IsArray)
+                {
+                    return IsAllowed(pType.GetElementType());
+                }
+                if (Array.IndexOf(VarAllowed, pType) >= 0)
+                {
+                    return true;
+                }
+                if (pType.IsGenericType)
+                {
+                    foreach (Type Arg in pType.GetGenericArguments())
+                    {
+                        if (!IsAllowed(Arg))
+                        {
+                            return false;
+                        }
+                    }
+                    pType = pType.GetGenericTypeDefinition();
+                }
+                return pType.IsPrimitive || (pType.Assembly == typeof(MapClass).Assembly) || (Array.IndexOf(VarAllowed, pType) >= 0);
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type VarType = Type.GetType(typeName + ", " + assemblyName);
+                if ((VarType == null) || !IsAllowed(VarType))
+                {
+                    throw new SerializationException("Недопустимый тип в файле карты: " + typeName);
+                }
+                return VarType;
             }
         }
 
@@ -1849,6 +1917,7 @@ namespace RRMapEditor
                 if (File.Exists(VarFileName))
                 {
                     StreamReader VarTw = new StreamReader(VarFileName);
+                    using (VarTw)
                     do
                     {
                         if (VarTw.Peek() == -1)

@@ -72,7 +72,7 @@ namespace RRMapEditor
                 }
 
                 StartPointGrid = new Point(tmp_X, tmp_Y);
-                EndPointGrid = new Point(tmp_X, tmp_Y);
+                EndPointGrid = new Point(0, 0);
                 timerDrawGrid.Enabled = true;
             }
             else
@@ -102,10 +102,15 @@ namespace RRMapEditor
                     //2. Устанавливаем в точке глубину
                     if (radioDep.Checked)
                     {
-                        // Int32.Parse throws on a non-numeric depth, and that exception is not
-                        // caught in this handler.
+                        // A depth that is not a number paints nothing, and the brush does not start.
+                        int VarDepth;
+                        if (!Int32.TryParse(txtDepth.Text, out VarDepth))
+                        {
+                            MessageBox.Show("Данные были введены не верно!");
+                            return;
+                        }
                         VarParent.MyWorld.SetSector(VarSystemNameLoc, 
-                                                    Int32.Parse(txtDepth.Text),
+                                                    VarDepth,
                                                     false,
                                                     new Point(e.X, e.Y));
                     }
@@ -237,11 +242,15 @@ namespace RRMapEditor
             // DrawRectangle takes width and height as its last two arguments, which is why
             // EndPointGrid is stored as an offset. The picture box is refreshed first, so only the
             // latest frame is left on screen.
-            imgPhoto.CreateGraphics().DrawRectangle(new Pen(Brushes.LawnGreen, (float)2.0),
-                                                    (float)StartPointGrid.X, 
-                                                    (float)StartPointGrid.Y,
-                                                    (float)EndPointGrid.X,
-                                                    (float)EndPointGrid.Y);
+            using (Graphics VarGraphics = imgPhoto.CreateGraphics())
+            using (Pen VarPen = new Pen(Brushes.LawnGreen, (float)2.0))
+            {
+                VarGraphics.DrawRectangle(VarPen,
+                                          (float)StartPointGrid.X, 
+                                          (float)StartPointGrid.Y,
+                                          (float)EndPointGrid.X,
+                                          (float)EndPointGrid.Y);
+            }
         }
 
         //Задание начальных параметров при старте программы
@@ -357,9 +366,11 @@ namespace RRMapEditor
                 int KolVo = 0;
                 foreach (WorldMapClass.MapClass.LocationClass.FishClass tmp_Val in tmp.Values)
                 {
-                    lstFish.Items.Add(tmp_Val.FishName);
-                    lstFish.Items[count].SubItems.Add(tmp_Val.FishPerc.ToString());
-                    lstFish.Items[count].SubItems.Add(tmp_Val.FishSize.ToString());
+                    // The row that Add returns is filled: with name sorting on, the list puts a new row in its
+                    // sorted place, not at the end.
+                    ListViewItem VarItem = lstFish.Items.Add(tmp_Val.FishName);
+                    VarItem.SubItems.Add(tmp_Val.FishPerc.ToString());
+                    VarItem.SubItems.Add(tmp_Val.FishSize.ToString());
                     count++;
                     KolVo += tmp_Val.FishPerc;
                 }
@@ -432,9 +443,13 @@ namespace RRMapEditor
 
         private void lstFish_SelectedIndexChanged(object sender, EventArgs e)
         {
+            // A change with no focused row (the list cleared while rebuilt) picks no fish.
+            if (lstFish.FocusedItem == null)
+            {
+                return;
+            }
             ShowButtons();
             pnlSource.Visible = false;
-            // FocusedItem is read without a null check.
             VarCurFishName = lstFish.FocusedItem.Text;
             lblFishName.Text = VarCurFishName;
             Dictionary<string, WorldMapClass.MapClass.LocationClass.FishClass> tmp = VarParent.MyWorld.GetFishList(VarSystemNameLoc);

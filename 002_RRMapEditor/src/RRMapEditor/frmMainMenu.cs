@@ -151,6 +151,9 @@ namespace RRMapEditor
                 // nothing is left over from the old map.
                 RemoveTools();
 
+                // A new map has no file yet, so its first save asks for one.
+                CurSaveFile = String.Empty;
+
                 CrMap = new frmCreateMap(this);
                 CrMap.MdiParent = this;
                 CrMap.Show();

@@ -142,7 +142,8 @@ namespace Telnorix.Forms
                 }
             }
 
-            if (Settings.Default.AutostartUpdate || argUpdate)
+            // An update already started above for the leftover "u.exe" is not started twice.
+            if ((Settings.Default.AutostartUpdate || argUpdate) && thr == null)
             {
                 picUpdate_Click(null, null);
             }
@@ -259,8 +260,12 @@ namespace Telnorix.Forms
         private void Download_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Application.Exit closes this form again; Mono does not guard that re-entry itself.
+            // An update still running stops with the window, as with the close button.
             if (e.CloseReason != CloseReason.ApplicationExitCall)
+            {
+                if (thr != null) thr.Abort();
                 Application.Exit();
+            }
         }
 
         private void button1_Click_1(object sender, EventArgs e)
