@@ -94,6 +94,7 @@ namespace Telnorix.Tests
                 Thread update = (Thread)typeof(Download).GetField("thr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 Assert.True(update.IsAlive);
                 update.IsBackground = true;
+                // without its window the aborted update has nothing to report to
                 form.Dispose();
                 update.Abort();
             }

@@ -362,7 +362,6 @@ namespace RRMapEditor
             if (tmp != null)
             {
                 lstFish.Items.Clear();
-                int count = 0;
                 int KolVo = 0;
                 foreach (WorldMapClass.MapClass.LocationClass.FishClass tmp_Val in tmp.Values)
                 {
@@ -371,7 +370,6 @@ namespace RRMapEditor
                     ListViewItem VarItem = lstFish.Items.Add(tmp_Val.FishName);
                     VarItem.SubItems.Add(tmp_Val.FishPerc.ToString());
                     VarItem.SubItems.Add(tmp_Val.FishSize.ToString());
-                    count++;
                     KolVo += tmp_Val.FishPerc;
                 }
                 if (lstFish.Items.Count > 0)
