@@ -3,14 +3,14 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-dotnet build -nologo -v q 001_Telnorix/tests/Telnorix.Tests.csproj || exit 1
-dotnet build -nologo -v q 002_RRMapEditor/tests/RRMapEditor.Tests.csproj || exit 1
+dotnet build -nologo -v q Telnorix/tests/Telnorix.Tests.csproj || exit 1
+dotnet build -nologo -v q RRMapEditor/tests/RRMapEditor.Tests.csproj || exit 1
 
 xvfb=()
 [ -n "${DISPLAY:-}" ] || xvfb=(xvfb-run -a)
 status=0
 log=$(mktemp)
-for t in 001_Telnorix/tests/bin/Debug/net48/Telnorix.Tests.dll 002_RRMapEditor/tests/bin/Debug/net48/RRMapEditor.Tests.dll; do
+for t in Telnorix/tests/bin/Debug/net48/Telnorix.Tests.dll RRMapEditor/tests/bin/Debug/net48/RRMapEditor.Tests.dll; do
     # Раннер запускается из папки тестов: там же лежат Data и Images редактора
     timeout 900 "${xvfb[@]}" mono "$(dirname "$t")/xunit.console.exe" "$t" -noappdomain -parallel none 2>&1 | tee -a "$log"
     [ "${PIPESTATUS[0]}" -eq 0 ] || status=1
