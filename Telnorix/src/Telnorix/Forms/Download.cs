@@ -312,7 +312,7 @@ namespace Telnorix.Forms
         private void picSettings_Click(object sender, EventArgs e)
         {
             if (curStatus == 1) { return; }
-            using (PropForm0 pr = new PropForm0())
+            using (PropForm pr = new PropForm())
             {
                 pr.TopMost = false;
                 pr.ShowDialog();

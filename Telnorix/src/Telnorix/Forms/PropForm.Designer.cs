@@ -1,6 +1,6 @@
 namespace Telnorix.Forms
 {
-    partial class PropForm0
+    partial class PropForm
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -207,7 +207,7 @@ namespace Telnorix.Forms
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // PropForm0
+            // PropForm
             // 
             this.AcceptButton = this.btnOk;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
@@ -224,7 +224,7 @@ namespace Telnorix.Forms
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "PropForm0";
+            this.Name = "PropForm";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

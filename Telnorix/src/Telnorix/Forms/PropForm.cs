@@ -7,9 +7,9 @@ namespace Telnorix.Forms
     /// <summary>
     /// Настройки программы обновления
     /// </summary>
-    public partial class PropForm0 : Form
+    public partial class PropForm : Form
     {
-        public PropForm0()
+        public PropForm()
         {
             InitializeComponent();
             chkRunAsAdmin.Checked = Settings.Default.RunAsAdmin;

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Telnorix.Tests
 {
-    public class PropForm0Tests
+    public class PropFormTests
     {
         static T Find<T>(Form form, string name) where T : Control
         {
@@ -14,7 +14,7 @@ namespace Telnorix.Tests
 
         static void Edit(string address, string button)
         {
-            using (PropForm0 form = new PropForm0())
+            using (PropForm form = new PropForm())
             {
                 form.Show();
                 Find<ComboBox>(form, "cmbProxyType").SelectedIndex = 4;
