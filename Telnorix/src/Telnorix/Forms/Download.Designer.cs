@@ -20,12 +20,12 @@ namespace Telnorix.Forms
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Download));
             this.pgbSmall = new System.Windows.Forms.ProgressBar();
             this.pgbBig = new System.Windows.Forms.ProgressBar();
-            this.label1 = new System.Windows.Forms.Label();
-            this.webBrowser1 = new System.Windows.Forms.WebBrowser();
+            this.lblStatus = new System.Windows.Forms.Label();
+            this.webNews = new System.Windows.Forms.WebBrowser();
             this.picSettings = new System.Windows.Forms.PictureBox();
             this.picUpdate = new System.Windows.Forms.PictureBox();
             this.picMin = new System.Windows.Forms.PictureBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.picSettings)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picUpdate)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picMin)).BeginInit();
@@ -45,31 +45,31 @@ namespace Telnorix.Forms
             this.pgbBig.Size = new System.Drawing.Size(758, 33);
             this.pgbBig.TabIndex = 3;
             // 
-            // label1
+            // lblStatus
             // 
-            this.label1.AutoSize = true;
-            this.label1.BackColor = System.Drawing.Color.Transparent;
-            this.label1.Location = new System.Drawing.Point(18, 426);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(254, 13);
-            this.label1.TabIndex = 4;
-            this.label1.Text = "Нажмите \"Обновить\" для проверки обновлений.";
+            this.lblStatus.AutoSize = true;
+            this.lblStatus.BackColor = System.Drawing.Color.Transparent;
+            this.lblStatus.Location = new System.Drawing.Point(18, 426);
+            this.lblStatus.Name = "lblStatus";
+            this.lblStatus.Size = new System.Drawing.Size(254, 13);
+            this.lblStatus.TabIndex = 4;
+            this.lblStatus.Text = "Нажмите \"Обновить\" для проверки обновлений.";
             // 
-            // webBrowser1
+            // webNews
             // 
-            this.webBrowser1.AllowWebBrowserDrop = false;
-            this.webBrowser1.IsWebBrowserContextMenuEnabled = false;
-            this.webBrowser1.Location = new System.Drawing.Point(21, 40);
-            this.webBrowser1.MinimumSize = new System.Drawing.Size(20, 20);
-            this.webBrowser1.Name = "webBrowser1";
-            this.webBrowser1.ScriptErrorsSuppressed = true;
-            this.webBrowser1.Size = new System.Drawing.Size(764, 369);
-            this.webBrowser1.TabIndex = 5;
-            this.webBrowser1.TabStop = false;
-            this.webBrowser1.Url = new System.Uri("http://www.fishing-news.example/index_lite.php?pg=onlinemagazine", System.UriKind.Absolute);
-            this.webBrowser1.Visible = false;
-            this.webBrowser1.WebBrowserShortcutsEnabled = false;
-            this.webBrowser1.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webBrowser1_DocumentCompleted);
+            this.webNews.AllowWebBrowserDrop = false;
+            this.webNews.IsWebBrowserContextMenuEnabled = false;
+            this.webNews.Location = new System.Drawing.Point(21, 40);
+            this.webNews.MinimumSize = new System.Drawing.Size(20, 20);
+            this.webNews.Name = "webNews";
+            this.webNews.ScriptErrorsSuppressed = true;
+            this.webNews.Size = new System.Drawing.Size(764, 369);
+            this.webNews.TabIndex = 5;
+            this.webNews.TabStop = false;
+            this.webNews.Url = new System.Uri("http://www.fishing-news.example/index_lite.php?pg=onlinemagazine", System.UriKind.Absolute);
+            this.webNews.Visible = false;
+            this.webNews.WebBrowserShortcutsEnabled = false;
+            this.webNews.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webNews_DocumentCompleted);
             // 
             // picSettings
             // 
@@ -84,7 +84,7 @@ namespace Telnorix.Forms
             this.picSettings.TabStop = false;
             this.picSettings.MouseLeave += new System.EventHandler(this.picSettings_MouseLeave);
             this.picSettings.Click += new System.EventHandler(this.picSettings_Click);
-            this.picSettings.MouseEnter += new System.EventHandler(this.pictureBox1_MouseEnter);
+            this.picSettings.MouseEnter += new System.EventHandler(this.picSettings_MouseEnter);
             // 
             // picUpdate
             // 
@@ -116,26 +116,26 @@ namespace Telnorix.Forms
             this.picMin.Click += new System.EventHandler(this.picMin_Click);
             this.picMin.MouseEnter += new System.EventHandler(this.picMin_MouseEnter);
             // 
-            // button1
+            // btnClose
             // 
-            this.button1.BackColor = System.Drawing.Color.Transparent;
-            this.button1.BackgroundImage = global::Telnorix.Properties.Resources.Close;
-            this.button1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-            this.button1.FlatAppearance.BorderSize = 0;
-            this.button1.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
-            this.button1.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
-            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button1.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
-            this.button1.Location = new System.Drawing.Point(753, 1);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(32, 33);
-            this.button1.TabIndex = 1;
-            this.button1.TabStop = false;
-            this.button1.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
-            this.button1.UseVisualStyleBackColor = false;
-            this.button1.MouseLeave += new System.EventHandler(this.button1_MouseLeave);
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
-            this.button1.MouseEnter += new System.EventHandler(this.button1_MouseEnter);
+            this.btnClose.BackColor = System.Drawing.Color.Transparent;
+            this.btnClose.BackgroundImage = global::Telnorix.Properties.Resources.Close;
+            this.btnClose.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
+            this.btnClose.FlatAppearance.BorderSize = 0;
+            this.btnClose.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.btnClose.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClose.ImageAlign = System.Drawing.ContentAlignment.TopLeft;
+            this.btnClose.Location = new System.Drawing.Point(753, 1);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(32, 33);
+            this.btnClose.TabIndex = 1;
+            this.btnClose.TabStop = false;
+            this.btnClose.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
+            this.btnClose.UseVisualStyleBackColor = false;
+            this.btnClose.MouseLeave += new System.EventHandler(this.btnClose_MouseLeave);
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+            this.btnClose.MouseEnter += new System.EventHandler(this.btnClose_MouseEnter);
             // 
             // Download
             // 
@@ -146,9 +146,9 @@ namespace Telnorix.Forms
             this.Controls.Add(this.picMin);
             this.Controls.Add(this.picUpdate);
             this.Controls.Add(this.picSettings);
-            this.Controls.Add(this.button1);
-            this.Controls.Add(this.webBrowser1);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.webNews);
+            this.Controls.Add(this.lblStatus);
             this.Controls.Add(this.pgbBig);
             this.Controls.Add(this.pgbSmall);
             this.DoubleBuffered = true;
@@ -173,9 +173,9 @@ namespace Telnorix.Forms
 
         private System.Windows.Forms.ProgressBar pgbSmall;
         private System.Windows.Forms.ProgressBar pgbBig;
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.WebBrowser webBrowser1;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Label lblStatus;
+        private System.Windows.Forms.WebBrowser webNews;
+        private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.PictureBox picSettings;
         private System.Windows.Forms.PictureBox picUpdate;
         private System.Windows.Forms.PictureBox picMin;

@@ -3,13 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using System.Threading;
-using System.Net.Sockets;
-using System.CodeDom;
-using Starksoft.Net.Proxy;
-using Microsoft.Win32;
 using Telnorix.Properties;
-using System.Security.AccessControl;
-using System.Security.Principal;
 namespace Telnorix.Forms
 {
     public partial class Download : Form
@@ -31,7 +25,7 @@ namespace Telnorix.Forms
         {
             // A system-command message carrying either of these two parameters is swallowed, so
             // the window cannot be moved or resized through the system menu or keyboard.
-            if ((m.Msg == Convert.ToInt32("0x0112", 16) && m.WParam == new IntPtr(Convert.ToInt32("0xF122", 16))) || (m.Msg == Convert.ToInt32("0x0112", 16) && m.WParam == new IntPtr(Convert.ToInt32("0xF032", 16))))
+            if ((m.Msg == 0x0112 && m.WParam == new IntPtr(0xF122)) || (m.Msg == 0x0112 && m.WParam == new IntPtr(0xF032)))
             { return; }
             // The frame is drawn by hand because the form has no border, so the client area
             // doubles as the drag area.
@@ -197,11 +191,11 @@ namespace Telnorix.Forms
                         pgbBig.Style = ProgressBarStyle.Blocks;
                     }));
                 }
-                if (label1.InvokeRequired)
+                if (lblStatus.InvokeRequired)
                 {
-                    label1.Invoke(new MethodInvoker(delegate
+                    lblStatus.Invoke(new MethodInvoker(delegate
                     {
-                        label1.Text = suc;
+                        lblStatus.Text = suc;
                     }));
                 }
                 if (picUpdate.InvokeRequired)
@@ -248,11 +242,11 @@ namespace Telnorix.Forms
 
         private void up_CurAct(string Action)
         {
-            if (label1.InvokeRequired)
+            if (lblStatus.InvokeRequired)
             {
-                label1.Invoke(new MethodInvoker(delegate
+                lblStatus.Invoke(new MethodInvoker(delegate
                 {
-                    label1.Text = Action;
+                    lblStatus.Text = Action;
                 }));
             }
         }
@@ -268,7 +262,7 @@ namespace Telnorix.Forms
             }
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
 
             try
@@ -285,18 +279,18 @@ namespace Telnorix.Forms
             Application.Exit();
 
         }
-        private void button1_MouseEnter(object sender, EventArgs e)
+        private void btnClose_MouseEnter(object sender, EventArgs e)
         {
-            button1.BackgroundImage = Properties.Resources.CloseOver;
+            btnClose.BackgroundImage = Properties.Resources.CloseOver;
         }
 
-        private void button1_MouseLeave(object sender, EventArgs e)
+        private void btnClose_MouseLeave(object sender, EventArgs e)
         {
-            button1.BackgroundImage = Properties.Resources.Close;
+            btnClose.BackgroundImage = Properties.Resources.Close;
         }
 
 
-        private void pictureBox1_MouseEnter(object sender, EventArgs e)
+        private void picSettings_MouseEnter(object sender, EventArgs e)
         {
             // The settings button is inactive while an update runs, so settings cannot change
             // underneath the worker.
@@ -475,11 +469,11 @@ namespace Telnorix.Forms
             this.WindowState = FormWindowState.Minimized;
         }
 
-        private void webBrowser1_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        private void webNews_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             // The news page stays hidden until it has loaded, so a blank or partly drawn page is
             // never shown.
-            webBrowser1.Visible = true;
+            webNews.Visible = true;
         }
     }
 }
