@@ -15,22 +15,22 @@ namespace Telnorix
 		public string MainServer = "http://static.updates.example/coordinator/";
 		public string InstallPath = @"c:\Games\RF3\";
 		private string fileListName = "flist.rfn.gz";
-		private string serversFiletName = "srvn.rfn.gz";
+		private string serversFileName = "srvn.rfn.gz";
 		private string selfName = "Updater.exe";
 		private List<string> _noRef;
 		private long fullSize = 0;
 
 		public ProxyConf pc = new ProxyConf();
 
-		public delegate void StPr(int maxBig, int curBig, int maxSmall, int curSmall);
+		public delegate void ProgressChanged(int maxBig, int curBig, int maxSmall, int curSmall);
 		public delegate bool ReadyToDownload(long filesCount, long totalBytes);
 		public delegate void CurrentActionChanged(string Action);
 		public delegate bool FolderError(string Folder);
 		public delegate void ActionFinished(bool res, string status);
 		public delegate void CanInform();
 
-		public event StPr SetProgress;
-		public event ReadyToDownload RTD;
+		public event ProgressChanged SetProgress;
+		public event ReadyToDownload ConfirmDownload;
 		public event CurrentActionChanged CurAct;
 		public event FolderError MissingFolder;
 		public event ActionFinished Finish;
@@ -109,9 +109,9 @@ namespace Telnorix
 
 				List<ActionFile> filesToBeDownloaded = new List<ActionFile>();
 				int i = 0;
-				downloader.Progress += delegate(long l, long bytes)
+				downloader.Progress += delegate(long received, long total)
 				{
-					if (SetProgress != null) SetProgress(filesToBeDownloaded.Count, i, (int)bytes, (int)l);
+					if (SetProgress != null) SetProgress(filesToBeDownloaded.Count, i, (int)total, (int)received);
 				};
 
 				string ServersFileTemp = Path.GetTempFileName();
@@ -122,7 +122,7 @@ namespace Telnorix
 				if (SetProgress != null) SetProgress(1, 1, 1, 1);
 
 				downloader.DownloadFile(MainServer + fileListName , TempFilePath);
-				downloader.DownloadFile(MainServer + serversFiletName, ServersFileTemp);
+				downloader.DownloadFile(MainServer + serversFileName, ServersFileTemp);
 				//Download Server List
 				List<string> _servers = new List<string>();
 				string currentServer = "";
@@ -191,16 +191,16 @@ namespace Telnorix
 					return;
 				}
 				
-				if ((RTD != null)&&(!RTD(filesToBeDownloaded.Count, fullSize)))
+				if ((ConfirmDownload != null)&&(!ConfirmDownload(filesToBeDownloaded.Count, fullSize)))
 				{ 
 					if (Finish!=null) Finish(false,""); 
 					return; 
 				}
 
 				i = 1;
-				downloader.Progress += delegate(long l, long bytes)
+				downloader.Progress += delegate(long received, long total)
 				{
-					if (CurAct != null) CurAct(String.Format("Скачивается файл: {0} из {1}\r\nСкачано {2}kb из {3}kb ",  i, filesToBeDownloaded.Count,l / 1024, bytes / 1024));
+					if (CurAct != null) CurAct(String.Format("Скачивается файл: {0} из {1}\r\nСкачано {2}kb из {3}kb ",  i, filesToBeDownloaded.Count,received / 1024, total / 1024));
 				};
 				foreach (ActionFile file in files)
 					try
@@ -239,15 +239,15 @@ namespace Telnorix
 			catch (UnauthorizedAccessException e)
 			{
 				if (IsRFRunning())
-				{ MangeError(new Exception("Перед началом обновления необходимо закрыть игру.")); return; }
-				if (Utils.IsAdmin()) { MangeError(e); return; }
+				{ ManageError(new Exception("Перед началом обновления необходимо закрыть игру.")); return; }
+				if (Utils.IsAdmin()) { ManageError(e); return; }
 				if (DialogResult.Yes != MessageBox.Show("Для продолжения обновления необходимы права администратора.\r\nПродолжить обновление с правами администратора?", "Обновление", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
-				{ MangeError(e); return; }
+				{ ManageError(e); return; }
 				Utils.RunElevated(Application.ExecutablePath, "update continue");
 				Application.Exit();
 			}
 			catch (System.Threading.ThreadAbortException) { if (Finish != null) Finish(false, "");  return; }
-			catch (Exception e) { MangeError(e);}
+			catch (Exception e) { ManageError(e);}
 			finally { if (SetProgress != null) SetProgress(1, 0, 1, 0); }
 			
 		}
@@ -259,17 +259,17 @@ namespace Telnorix
 			return fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
 		}
 
-		void MangeError(Exception ex)
+		void ManageError(Exception ex)
 			{
 				if (Finish != null) Finish(false, "Обновление не удалось: " + ex.Message);
 				MessageBox.Show(ex.Message, "Обновление не удалось", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
 
-		void StartSelfUpdate(string dp, string p2)
+		void StartSelfUpdate(string url, string md5)
 			{
 				String FilePath = string.Format("{0}u.exe",Application.ExecutablePath);
-				downloader.DownloadFile(dp, FilePath);
-				if (Utils.GetFileMD5(FilePath) != p2) throw new Exception("Ошибка самообновления."); // если md5 не верное, то ошибка
+				downloader.DownloadFile(url, FilePath);
+				if (Utils.GetFileMD5(FilePath) != md5) throw new Exception("Ошибка самообновления."); // если md5 не верное, то ошибка
 				Process p = new Process();
 				p.StartInfo.FileName = FilePath;
 				p.Start();

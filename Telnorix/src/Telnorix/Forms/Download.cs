@@ -233,7 +233,7 @@ namespace Telnorix.Forms
             }
         }
 
-        private static bool up_RTD(long filesCount, long totalBytes)
+        private static bool up_ConfirmDownload(long filesCount, long totalBytes)
         {
             // The size is shown in whole kilobytes, rounded down; for example 1,500,000 bytes
             // shows as 1464.
@@ -407,7 +407,7 @@ namespace Telnorix.Forms
                     // The size-confirmation prompt is attached only when the warning setting is
                     // on; otherwise the update proceeds without asking.
                     if (Telnorix.Properties.Settings.Default.WarnDLSize)
-                        up.RTD += up_RTD;
+                        up.ConfirmDownload += up_ConfirmDownload;
                     up.Finish += up_Finish;
                     up.SetProgress += up_SetProgress;
                     up.InstallPath = Path.GetDirectoryName(Application.ExecutablePath);
