@@ -38,7 +38,7 @@ namespace RRMapEditor.Tests
 
         WorldMapClass.MapClass NewLake(string name, string sys)
         {
-            ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["manuNewMap"].PerformClick();
+            ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["menuNewMap"].PerformClick();
             Find<TextBox>(main.CrMap, "txtName").Text = name;
             Find<TextBox>(main.CrMap, "txtSystemName").Text = sys;
             Find<TextBox>(main.CrMap, "txtDayPrice").Text = "700";
@@ -83,7 +83,7 @@ namespace RRMapEditor.Tests
         [Fact]
         public void NewLakeFormRefusesWhatWorldUserTxtCannotHold()
         {
-            ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["manuNewMap"].PerformClick();
+            ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["menuNewMap"].PerformClick();
             frmCreateMap form = main.CrMap;
             Find<TextBox>(form, "txtSystemName").Text = "zaliv";
             foreach (string[] input in new[] { new[] { "Тихий залив", "Глубина: 5 м" }, new[] { "Лесное озеро", "" } })

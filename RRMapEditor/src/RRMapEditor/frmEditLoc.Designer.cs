@@ -213,7 +213,7 @@ namespace RRMapEditor
             this.lstFilter.Size = new System.Drawing.Size(63, 22);
             this.lstFilter.TabIndex = 6;
             this.lstFilter.Text = "5";
-            this.lstFilter.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.lstFilter.SelectedIndexChanged += new System.EventHandler(this.lstFilter_SelectedIndexChanged);
             // 
             // txtMaxDep
             // 
@@ -500,7 +500,7 @@ namespace RRMapEditor
             this.btnLoadFon.TabIndex = 36;
             this.btnLoadFon.Text = "Загрузить фон";
             this.btnLoadFon.UseVisualStyleBackColor = true;
-            this.btnLoadFon.Click += new System.EventHandler(this.btnYes_Click);
+            this.btnLoadFon.Click += new System.EventHandler(this.btnLoadFon_Click);
             // 
             // btnCreateGrid
             // 

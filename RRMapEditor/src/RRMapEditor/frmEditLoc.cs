@@ -339,7 +339,7 @@ namespace RRMapEditor
             
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void lstFilter_SelectedIndexChanged(object sender, EventArgs e)
         {
             
         }
@@ -584,7 +584,7 @@ namespace RRMapEditor
             
         }
 
-        private void btnYes_Click(object sender, EventArgs e)
+        private void btnLoadFon_Click(object sender, EventArgs e)
         {
             try
             {

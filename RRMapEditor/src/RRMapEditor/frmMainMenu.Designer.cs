@@ -27,7 +27,7 @@ namespace RRMapEditor
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMainMenu));
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.manuNewMap = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuNewMap = new System.Windows.Forms.ToolStripMenuItem();
             this.menuSave = new System.Windows.Forms.ToolStripMenuItem();
             this.menuSaveAs = new System.Windows.Forms.ToolStripMenuItem();
             this.menuExport = new System.Windows.Forms.ToolStripMenuItem();
@@ -61,7 +61,7 @@ namespace RRMapEditor
             // toolStripMenuItem1
             // 
             this.toolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.manuNewMap,
+            this.menuNewMap,
             this.menuSave,
             this.menuSaveAs,
             this.menuExport,
@@ -72,12 +72,12 @@ namespace RRMapEditor
             this.toolStripMenuItem1.Size = new System.Drawing.Size(45, 20);
             this.toolStripMenuItem1.Text = "Файл";
             // 
-            // manuNewMap
+            // menuNewMap
             // 
-            this.manuNewMap.Name = "manuNewMap";
-            this.manuNewMap.Size = new System.Drawing.Size(173, 22);
-            this.manuNewMap.Text = "Новый водоем...";
-            this.manuNewMap.Click += new System.EventHandler(this.manuNewMap_Click);
+            this.menuNewMap.Name = "menuNewMap";
+            this.menuNewMap.Size = new System.Drawing.Size(173, 22);
+            this.menuNewMap.Text = "Новый водоем...";
+            this.menuNewMap.Click += new System.EventHandler(this.menuNewMap_Click);
             // 
             // menuSave
             // 
@@ -98,7 +98,7 @@ namespace RRMapEditor
             this.menuExport.Name = "menuExport";
             this.menuExport.Size = new System.Drawing.Size(173, 22);
             this.menuExport.Text = "Экспорт...";
-            this.menuExport.Click += new System.EventHandler(this.экспортToolStripMenuItem_Click);
+            this.menuExport.Click += new System.EventHandler(this.menuExport_Click);
             // 
             // menuLoad
             // 
@@ -153,7 +153,7 @@ namespace RRMapEditor
             this.menuHelp.Name = "menuHelp";
             this.menuHelp.Size = new System.Drawing.Size(59, 20);
             this.menuHelp.Text = "Помощь";
-            this.menuHelp.Click += new System.EventHandler(this.помощьToolStripMenuItem_Click);
+            this.menuHelp.Click += new System.EventHandler(this.menuHelp_Click);
             // 
             // menuAbout
             // 
@@ -193,7 +193,7 @@ namespace RRMapEditor
 
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem manuNewMap;
+        private System.Windows.Forms.ToolStripMenuItem menuNewMap;
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
         private System.Windows.Forms.ToolStripMenuItem картаМираToolStripMenuItem;
         private System.Windows.Forms.Timer TimerRefresh;

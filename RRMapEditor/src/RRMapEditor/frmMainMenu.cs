@@ -129,7 +129,7 @@ namespace RRMapEditor
         /// <summary>
         /// Новая карта водоема
         /// </summary>
-        private void manuNewMap_Click(object sender, EventArgs e)
+        private void menuNewMap_Click(object sender, EventArgs e)
         {
             try
             {
@@ -586,7 +586,7 @@ namespace RRMapEditor
         /// <summary>
         /// Экспорт одной карты(вырезаем ее из мира и обрамляем локации)
         /// </summary>
-        private void экспортToolStripMenuItem_Click(object sender, EventArgs e)
+        private void menuExport_Click(object sender, EventArgs e)
         {
             try
             {
@@ -612,7 +612,7 @@ namespace RRMapEditor
         /// <summary>
         /// Помощь по редактору
         /// </summary>
-        private void помощьToolStripMenuItem_Click(object sender, EventArgs e)
+        private void menuHelp_Click(object sender, EventArgs e)
         {
             try
             {
