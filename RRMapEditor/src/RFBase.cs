@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using RFLib;
 
 /// <summary>
-/// Static state (_lookupTable, _temp) is shared by all callers, so concurrent decoding on several
+/// Static state (_lookupTable) is shared by all callers, so concurrent decoding on several
 /// threads can mix tables.
 /// </summary>
 public class RFBase
@@ -21,8 +21,7 @@ public class RFBase
     }
     public static byte[] GetDecoded(char[] input)
     {
-        _temp = 0;
-        var chars = input;
+        var paddingCount = 0;
         var length = input.Length;
         // Up to two trailing '{' pad chars are counted; input under two chars would index out of
         // range.
@@ -30,10 +29,9 @@ public class RFBase
         {
             if (input[length - i - 1].Equals('{'))
             {
-                _temp++;
+                paddingCount++;
             }
         }
-        var paddingCount = _temp;
         // Four chars make one three-byte group, e.g. 8 chars give 2 groups and 6 bytes; a leftover
         // of 1 to 3 chars is ignored.
         var groupCount = length >> 2;
@@ -42,7 +40,7 @@ public class RFBase
         var output = new byte[outputLength];
         for (var i = 0; i < length; i++)
         {
-            sixBits[i] = char2sixbit(chars[i]);
+            sixBits[i] = char2sixbit(input[i]);
         }
         for (var i = 0; i < groupCount; i++)
         {
@@ -86,7 +84,6 @@ public class RFBase
         }
         return 0;
     }
-    private static int _temp = 0;
 
 
 }

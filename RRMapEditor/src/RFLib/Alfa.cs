@@ -79,16 +79,16 @@ namespace RFLib
             // bytes fails while sizing the ciphertext array.
             using (MemoryStream stream = new MemoryStream(buffer))
             {
-                RijndaelManaged managed = new RijndaelManaged();
+                RijndaelManaged rijndael = new RijndaelManaged();
                 byte[] rgbKey = new byte[0x10];
-                stream.Read(rgbKey, 0, 0x10);
+                stream.Read(rgbKey, 0, rgbKey.Length);
                 byte[] rgbIV = new byte[0x10];
-                stream.Read(rgbIV, 0, 0x10);
-                byte[] buffer3 = new byte[stream.Length - 0x20L];
-                stream.Read(buffer3, 0, buffer3.Length);
-                using (CryptoStream stream2 = new CryptoStream(new MemoryStream(buffer3), managed.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Read))
+                stream.Read(rgbIV, 0, rgbIV.Length);
+                byte[] cipherText = new byte[stream.Length - 0x20L];
+                stream.Read(cipherText, 0, cipherText.Length);
+                using (CryptoStream cryptoStream = new CryptoStream(new MemoryStream(cipherText), rijndael.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Read))
                 {
-                    using (StreamReader reader = new StreamReader(stream2))
+                    using (StreamReader reader = new StreamReader(cryptoStream))
                     {
                         // Decryption runs fully here, and the text is held in memory after the
                         // streams are disposed.
@@ -104,10 +104,10 @@ namespace RFLib
                 // The first 320 bytes are the substitution table and the rest is the encoded text;
                 // a buffer under 320 bytes fails.
                 byte[] key = new byte[0x140];
-                stream.Read(key, 0, 320);
-                byte[] buffer3 = new byte[buffer.Length - 320];
-                stream.Read(buffer3, 0, buffer3.Length);
-                return new StringReader(RFBase.GetDecoded(buffer3, key));
+                stream.Read(key, 0, key.Length);
+                byte[] encoded = new byte[buffer.Length - key.Length];
+                stream.Read(encoded, 0, encoded.Length);
+                return new StringReader(RFBase.GetDecoded(encoded, key));
             }
         }
         private delegate StringReader Decryptor(byte[] buffer);

@@ -245,7 +245,7 @@ namespace RRMapEditor
                                     int ToDepth = 0;
                                     if (LastStep > 0)
                                     {
-                                        ECurrDep = (SectorList[CurSec].Depth - (int)pMinDep) / (LocDimension.Y + 1 - j);
+                                        ECurrDep = (SectorList[CurSec].Depth - pMinDep) / (LocDimension.Y + 1 - j);
                                         int EcurSmall = ECurrDep / 2;
                                         ECurrDep = WorldRandom.Next(EcurSmall, ECurrDep + EcurSmall);
                                         ToDepth = SectorList[CurSec].Depth - ECurrDep;
@@ -258,14 +258,14 @@ namespace RRMapEditor
                                         ToDepth = SectorList[CurSec].Depth + ECurrDep;
                                     }
 
-                                    if (ToDepth < (int)pMinDep)
+                                    if (ToDepth < pMinDep)
                                     {
-                                        ToDepth = (int)pMinDep;
+                                        ToDepth = pMinDep;
                                     }
 
-                                    if (ToDepth > (int)pMaxDep)
+                                    if (ToDepth > pMaxDep)
                                     {
-                                        ToDepth = (int)pMaxDep;
+                                        ToDepth = pMaxDep;
                                     }
 
                                     SectorList[NewSec].Depth = ToDepth;
@@ -1296,8 +1296,8 @@ namespace RRMapEditor
                             {
                                 int EndX = pCoorCur.X - VarLoc.CoorTop.X;
                                 int EndY = pCoorCur.Y - VarLoc.CoorTop.Y;
-                                int VarX = (int)(EndX / 30) + 1;
-                                int VarY = (int)(EndY / 20) + 1;
+                                int VarX = (EndX / 30) + 1;
+                                int VarY = (EndY / 20) + 1;
                                 if (VarX > VarLoc.LocDimension.X)
                                 {
                                     VarX = VarLoc.LocDimension.X;

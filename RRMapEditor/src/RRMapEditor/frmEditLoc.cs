@@ -243,7 +243,7 @@ namespace RRMapEditor
             // EndPointGrid is stored as an offset. The picture box is refreshed first, so only the
             // latest frame is left on screen.
             using (Graphics VarGraphics = imgPhoto.CreateGraphics())
-            using (Pen VarPen = new Pen(Brushes.LawnGreen, (float)2.0))
+            using (Pen VarPen = new Pen(Brushes.LawnGreen, 2f))
             {
                 VarGraphics.DrawRectangle(VarPen,
                                           (float)StartPointGrid.X, 
