@@ -168,9 +168,7 @@ namespace Telnorix.Forms
                 {
                     pgbSmall.BeginInvoke(new MethodInvoker(delegate
                     {
-                        // The post-increment changes only the local parameter and has no effect on
-                        // the bar's Maximum.
-                        pgbSmall.Maximum = maxSmall++;
+                        pgbSmall.Maximum = maxSmall;
                         pgbSmall.Value = curSmall;
                     }));
                 }
